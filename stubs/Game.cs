@@ -43,7 +43,7 @@ namespace UnityEngine
     public static class UnityMath
     {
         extension(Vector3) { public static Vector3 up => Vector3.UnitY; }
-        extension(Quaternion) { public static Quaternion AngleAxis(float angle, Vector3 axis) => Quaternion.CreateFromAxisAngle(axis, angle * MathF.PI / 180); }
+        extension(Quaternion) { public static Quaternion AngleAxis(float angle, Vector3 axis) => Quaternion.CreateFromAxisAngle(axis, float.DegreesToRadians(angle)); }
     }
 }
 
